@@ -62,16 +62,13 @@ namespace GPCWrapper.Primitives
 		
 		public static bool NumericEvaluation(Term value, TNumber[] args, ref TNumber result)
 		{
-      TMatrix matrix1 = (TMatrix)args[1];
-      TMatrix matrix2 = (TMatrix)args[2];
-
-      var p1 = new Polygon(matrix1);
-      var p2 = new Polygon(matrix2);
+      var p1 = new Polygon((TMatrix)args[1]);
+      var p2 = new Polygon((TMatrix)args[2]);
       // The operation code is truncated to int and cast to GpcOperation with no range check; per
       // the description text 0 is difference, 1 intersection, 2 xor and 3 union.
       var res = p1.ClipToTristrip((GpcOperation)(int)args[0].obj.ToDouble(), p2);
       
-      result = (TNumber)(BaseEntry)res.ToTMatrix();
+      result = (TNumber)res.ToTMatrix();
 			return true;
 		}
 	}
