@@ -6,7 +6,7 @@ namespace GPCWrapper.Primitives
 {
 	internal static class gpc_tristrip_clip
 	{
-		public const int CHILD_SET1 = 3;
+		public const int ARGS_COUNT = 3;
 		
 		public static string Name = "gpc_tristrip_clip";
 
@@ -49,7 +49,7 @@ namespace GPCWrapper.Primitives
 		{
 			// Only exact name matches with three arguments are claimed, matching the three
 			// ArgumentInfo entries.
-			if (root.Text == Name && root.ArgsCount == 3)
+			if (root.Text == Name && root.ArgsCount == ARGS_COUNT)
                 return true;
 			return false;
 		}
