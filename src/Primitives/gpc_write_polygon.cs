@@ -82,7 +82,7 @@ namespace GPCWrapper.Primitives
 			Polygon poly = new Polygon( (TMatrix)args[0] );
 			// The string literal text includes its surrounding quote characters.
 			string Path = args[1].obj.ToString();
-			// Substring drops the first and last character, the quotes: a six-character "a.txt"
+			// Substring drops the first and last character, the quotes: a seven-character "a.txt"
 			// with quotes yields a.txt. Only a flag value of exactly 1 turns hole marking on; 0, 2
 			// or -1 all turn it off.
 			poly.Save( Path.Substring(1 , Path.Length - 2 ), (int)args[2].obj.ToDouble() == 1);
